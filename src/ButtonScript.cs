@@ -1,7 +1,5 @@
 using UnityEngine;
 
-public enum ButtonType {ChallengeButoon, RestartButton, HomeButton, SoundButton, NextButton, PopupButton, StartButton, LevelButton};
-
 /// <summary>
 /// Shared button behaviour: swaps the pressed/released sprite, plays press and release sounds, and
 /// on a genuine tap hands its BType to HUDController.

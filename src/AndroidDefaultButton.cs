@@ -3,8 +3,24 @@ using UnityEngine;
 /// <summary>
 /// Default button android.For Future developers - Enabling android Back button functionality 
 /// </summary>
-public class DefaultButtonAndroid : MonoBehaviour
+public class AndroidDefaultButton : MonoBehaviour
 {
+	/// <summary>
+	/// Switches the back key check on.
+	/// </summary>
+	public void Enable ()
+	{
+		enabled = true;
+	}
+
+	/// <summary>
+	/// Switches the back key check off, as while a game runs.
+	/// </summary>
+	public void Disable ()
+	{
+		enabled = false;
+	}
+
 	void Update ()
 	{
 		if (Input.GetKeyDown (KeyCode.Escape)) {
