@@ -151,6 +151,8 @@ public class BGController : MonoBehaviour
 				// 0.5 ≈ 1.54 s. The very first call sees TimeDelay 0.
 				TimeDelay = TimeDelay * speedratio * 0.5f;
 				Invoke ("MakeRandomBGLines", TimeDelay);
+				// A diamond is placed halfway through the segment being drawn.
+				Invoke ("SpawnableTimer", TimeDelay * 0.5f);
 			
 				int Randomindex = UnityEngine.Random.Range (0, InfiniteLevel);
 		

@@ -38,6 +38,7 @@ public class InputController : MonoBehaviour
 			{
 				AudioController._AudioRefference.PlayClipFiniteLoop(TouchSound, 1, 1f);
 				PlayerLineCtrlScript.TurnTheChecker();
+				RoboShootingScript.ShootMissile();
 				TouchIndi.StartAnim(touch.position);
 			}
 		}
