@@ -165,4 +165,29 @@ public class InfiniteTests
 		Assert.Equal (3800, PlayerPrefs.GetInt ("Highscore"));
 		Assert.Equal (GameOverStatus.GameOverWithoutHighscore, GameData.GameoverStatus);
 	}
+
+	[Fact]
+	public void SmallPartsMarkTheTouchPulseTheContactSetTheTrailAndDropTheStartMarker ()
+	{
+		Play.Start ("Loading");
+		SpriteRenderer bar = Play.Find ("LoadingBar").GetComponent<SpriteRenderer> ();
+		Host.Frame ();
+		Assert.Equal (1.2f, bar.transform.localScale.x, 4);
+		Assert.Equal (new Vector2 (bar.transform.localScale.x, 1), bar.material.mainTextureScale);
+
+		StartRun (6);
+		Assert.Equal ("Forground", Play.Get<TrailRenderer> ().sortingLayerName);
+		Assert.NotNull (Host.Find ("StartPoint"));
+		Play.TouchAtTurns (1);
+		Assert.Null (Host.Find ("StartPoint"));
+		TouchIndicator indicator = Play.Get<TouchIndicator> ();
+		Vector3 landed = Play.Find ("HudCamera").camera.ScreenToWorldPoint (new Vector3 (500, 300, 0));
+		Assert.Equal (new Vector3 (landed.x, landed.y, 0), indicator.transform.position);
+		Assert.True (indicator.GetComponent<SpriteRenderer> ().enabled);
+		Transform contact = Play.Find ("ContactShower").transform;
+		Vector3 scale = contact.localScale;
+		Host.Frame ();
+		Assert.NotEqual (scale, contact.localScale);
+		Assert.Empty (Host.Errors);
+	}
 }
