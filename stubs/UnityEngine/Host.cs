@@ -26,6 +26,7 @@ namespace UnityEngine
 		public static int FrameCount { get; private set; }
 
 		internal static string pendingScene;
+		static GameObject pressed;
 		internal static bool makingPrefab;
 		static int building;
 
@@ -147,10 +148,15 @@ namespace UnityEngine
 					b.started = true;
 					Call (b, "Start", null);
 				}
-			if (mouseDown)
+			// As in Unity, Start runs first: a collider it turns off takes no tap.
+			if (mouseDown && Tappable (mouseDown)) {
+				pressed = mouseDown;
 				SendMessage (mouseDown, "OnMouseDown", null);
-			if (mouseUp)
+			}
+			if (mouseUp && mouseUp == pressed) {
+				pressed = null;
 				SendMessage (mouseUp, "OnMouseUp", null);
+			}
 			foreach (MonoBehaviour b in behaviours.ToArray ())
 				if (b.started && Runs (b))
 					Call (b, "Update", null);
