@@ -88,7 +88,8 @@ public static partial class Scenes
 		bgCtrl.CPscript = Add<CenterPoint> (Obj ("CenterPoint"));
 		bgCtrl.InfiniteBgscript = infiniteBg;
 
-		GameObject turningPoint = Obj ("TurningPoint");
+		// Off the track until the track's points place it.
+		GameObject turningPoint = Obj ("TurningPoint", null, 0, -50);
 		Box (turningPoint, 1, 1);
 		bgCtrl.TPScript = Add<TurningPointScript> (turningPoint);
 		Box (Obj ("AlignCollider", turningPoint.transform), 0.5f, 0.5f);

@@ -74,6 +74,9 @@ public static class Program
 	/// <summary>The scene when it changed, the texts on screen and what takes a tap now.</summary>
 	static void Report ()
 	{
+		// A scene shows once its first frame has run.
+		while (!Host.QuitRequested && Host.FrameCount == Host.LoadFrame)
+			Host.Frame ();
 		if (Host.QuitRequested)
 			return;
 		if (Host.SceneName != shownScene) {

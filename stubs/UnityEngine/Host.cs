@@ -25,6 +25,9 @@ namespace UnityEngine
 		public static bool QuitRequested { get; internal set; }
 		public static int FrameCount { get; private set; }
 
+		/// <summary>The frame at whose end the current scene was loaded.</summary>
+		public static int LoadFrame { get; private set; }
+
 		internal static string pendingScene;
 		static GameObject pressed;
 		internal static bool makingPrefab;
@@ -106,6 +109,7 @@ namespace UnityEngine
 			Clear ();
 			pendingScene = null;
 			SceneName = name;
+			LoadFrame = FrameCount;
 			Action build;
 			if (!Scenes.TryGetValue (name, out build)) {
 				Print ("Scene '" + name + "' couldn't be loaded: it is not built");
