@@ -181,14 +181,17 @@ public static partial class Scenes
 		menu.UIElements.Add (HomeButton ("PopupButton", layout.transform, HomeButtonType.PopupButton).transform);
 		hud.HomeLayout = layout;
 
+		// The button sits in the world at the top right; its N/P text is placed on it in pixels.
 		GameObject sound = Obj ("SoundButton", layout.transform);
+		Sprite (sound, 1, 1);
 		Box (sound, 1, 1);
 		ToggleButton toggle = Add<ToggleButton> (sound);
-		toggle.SoundText = Add<GUIText> (sound);
+		toggle.SoundText = Text ("SoundText", layout.transform, "");
 		toggle.ButtonDown = Sound ("ButtonDown");
 		toggle.ButtonUP = Sound ("ButtonUp");
 		UIElement anchor = Add<UIElement> (sound);
 		anchor.UICamera = cam;
+		anchor.UIText = toggle.SoundText;
 		anchor.Horizontal = UIElement.HPosition.Right;
 		anchor.Vertical = UIElement.VPosition.Top;
 		anchor.FramePadding = new Vector2 (0.5f, 0.5f);
