@@ -50,16 +50,6 @@ public static partial class Scenes
 		return sprites;
 	}
 
-	static LineScript Line (GameObject o)
-	{
-		LineScript line = Add<LineScript> (o);
-		line.LineObj = Host.Prefab ("Line");
-		Sprite (line.LineObj, 1, 0.2f);
-		line.CircleObj = Host.Prefab ("Cir");
-		Sprite (line.CircleObj, 0.3f, 0.3f);
-		return line;
-	}
-
 	static void GamePlay ()
 	{
 		Camera gameCamera = Basics ();
@@ -73,8 +63,7 @@ public static partial class Scenes
 		// The track: both lines, turning point, finish, spawner and machine.
 		GameObject bg = Obj ("Background");
 		InfiniteBG infiniteBg = Add<InfiniteBG> (bg);
-		infiniteBg.BgTile = Host.Prefab ("BgTile");
-		Sprite (infiniteBg.BgTile, 10.24f, 10.24f);
+		infiniteBg.BgTile = Piece ("BgTile", 10.24f, 10.24f);
 		GameObject start = Obj ("StartPoint", null, 0, 0);
 		Sprite (start, 0.5f, 0.5f);
 		Add<StartingPointScript> (start);
@@ -97,8 +86,7 @@ public static partial class Scenes
 		GameObject spawner = Obj ("Spawner");
 		Box (spawner, 0.6f, 0.6f);
 		SpwansMaker spawns = Add<SpwansMaker> (spawner);
-		GameObject diamond = Host.Prefab ("Diamond");
-		Sprite (diamond, 0.5f, 0.5f);
+		GameObject diamond = Piece ("Diamond", 0.5f, 0.5f);
 		Clip (diamond, 0.3f, null, false);
 		Add<Diamond> (diamond);
 		spawns.SpwansPrefabs.Add (diamond);
@@ -123,8 +111,7 @@ public static partial class Scenes
 		Add<TrailRenderer> (robo);
 		Add<TrailScript> (robo);
 		RoboShooting shooting = Add<RoboShooting> (robo);
-		shooting.LaserBullet = Host.Prefab ("Laser");
-		Sprite (shooting.LaserBullet, 0.4f, 0.1f);
+		shooting.LaserBullet = Piece ("Laser", 0.4f, 0.1f);
 		Add<LaserBulletMotion> (shooting.LaserBullet);
 		TurnChecker checker = Add<TurnChecker> (robo);
 		game.TurnCheckerScript = checker;

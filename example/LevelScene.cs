@@ -4,14 +4,6 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-	/// <summary>A small sprite template (the path's line and circle pieces, the background tile).</summary>
-	static GameObject Piece (string name, float width, float height)
-	{
-		GameObject o = Host.Prefab (name);
-		Sprite (o, width, height);
-		return o;
-	}
-
 	/// <summary>The unlocked level button's template: sprite, collider and LevelButton.</summary>
 	static GameObject LevelButtonPrefab ()
 	{
@@ -63,10 +55,7 @@ public static partial class Scenes
 		hud.SelectedButtonSP = selected;
 		hud.Label_Script = labelScript;
 
-		GameObject lineObject = Obj ("LevelLine");
-		LineScript line = Add<LineScript> (lineObject);
-		line.LineObj = Piece ("Line", 1, 0.1f);
-		line.CircleObj = Piece ("Circle", 0.3f, 0.3f);
+		LineScript line = Line (Obj ("LevelLine"));
 		InfiniteBG background = Add<InfiniteBG> (Obj ("Background"));
 		background.BgTile = Piece ("BgTile", 10.24f, 10.24f);
 

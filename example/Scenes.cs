@@ -45,6 +45,23 @@ public static partial class Scenes
 		return r;
 	}
 
+	/// <summary>A sprite template for Instantiate.</summary>
+	static GameObject Piece (string name, float width, float height)
+	{
+		GameObject o = Host.Prefab (name);
+		Sprite (o, width, height);
+		return o;
+	}
+
+	/// <summary>A LineScript with its line and circle templates.</summary>
+	static LineScript Line (GameObject o)
+	{
+		LineScript line = Add<LineScript> (o);
+		line.LineObj = Piece ("Line", 1, 0.1f);
+		line.CircleObj = Piece ("Cir", 0.3f, 0.3f);
+		return line;
+	}
+
 	static Collider2D Box (GameObject o, float width, float height)
 	{
 		Collider2D c = Add<Collider2D> (o);

@@ -6,11 +6,7 @@ public class ChallengeTests
 	/// <summary>GamePlay in challenge mode at that level, as Level's PlayButton leaves it, started.</summary>
 	static void StartLevel (int level)
 	{
-		Play.Start ("Home");
-		PlayerPrefs.SetInt ("Level", level);
-		PlayerPrefs.SetInt ("Type", 2);
-		Host.LoadScene ("GamePlay");
-		Host.Frame ();
+		Play.GamePlay (2, 0, ("Level", level));
 		Play.Tap ("StartButton");
 		Host.Wait (0.2f);
 	}
@@ -24,10 +20,7 @@ public class ChallengeTests
 	[Fact]
 	public void PlayingALevelToItsFinishCompletesItAndNextPlaysTheNext ()
 	{
-		Play.Start ("Home");
-		PlayerPrefs.SetInt ("Type", 2);
-		Host.LoadScene ("GamePlay");
-		Host.Frame ();
+		Play.GamePlay (2, 0);
 		Assert.Equal (GameType.Challenge, GameData.gameType);
 		Assert.Equal (0f, Play.Find ("GoWrapper").transform.eulerAngles.z);
 		Play.Tap ("StartButton");
@@ -52,11 +45,7 @@ public class ChallengeTests
 	[Fact]
 	public void RestartAfterAWinReplaysTheWonLevelAndKeepsProgress ()
 	{
-		Play.Start ("Home");
-		PlayerPrefs.SetInt ("LevelsCompleted", 5);
-		PlayerPrefs.SetInt ("Type", 2);
-		Host.LoadScene ("GamePlay");
-		Host.Frame ();
+		Play.GamePlay (2, 0, ("LevelsCompleted", 5));
 		Play.Tap ("StartButton");
 		Host.Wait (0.2f);
 		Play.TouchAtTurns (4);

@@ -4,19 +4,9 @@ using Xunit;
 
 public class InfiniteTests
 {
-	/// <summary>GamePlay in infinite mode, as Home's InfiniteButton leaves it, with a repeatable track.</summary>
-	static void Load (int seed)
-	{
-		Play.Start ("Home");
-		Random.seed = seed;
-		PlayerPrefs.SetInt ("Type", 1);
-		Host.LoadScene ("GamePlay");
-		Host.Frames (2);
-	}
-
 	static void StartRun (int seed)
 	{
-		Load (seed);
+		Play.GamePlay (1, seed);
 		Play.Tap ("StartButton");
 		Host.Wait (0.15f);
 	}
@@ -127,7 +117,7 @@ public class InfiniteTests
 	[Fact]
 	public void RandomTurnsAreFortyFiveOrNinetyWithoutCurlingAndTheSpeedRisesInSteps ()
 	{
-		Load (5);
+		Play.GamePlay (1, 5);
 		BGController track = Play.Get<BGController> ();
 		List<int> turns = new List<int> ();
 		for (int made = 2; made < 100; made++) {
@@ -144,11 +134,7 @@ public class InfiniteTests
 	[Fact]
 	public void DiamondTypesScoreTheirPointsAndATiedHighScoreIsNotBeaten ()
 	{
-		Play.Start ("Home");
-		PlayerPrefs.SetInt ("Highscore", 3800);
-		PlayerPrefs.SetInt ("Type", 1);
-		Host.LoadScene ("GamePlay");
-		Host.Frames (2);
+		Play.GamePlay (1, 0, ("Highscore", 3800));
 		Play.Tap ("StartButton");
 		Host.Wait (0.15f);
 		ScoreController score = Play.Get<ScoreController> ();

@@ -20,6 +20,21 @@ static class Play
 		Host.LoadScene (scene);
 	}
 
+	/// <summary>
+	/// GamePlay as Home or Level leaves it ("Type" 1 endless, 2 challenge), with a repeatable track
+	/// and the saved values given, after its first two frames.
+	/// </summary>
+	public static void GamePlay (int type, int seed, params (string, int)[] saved)
+	{
+		Start ("Home");
+		Random.seed = seed;
+		foreach ((string key, int value) in saved)
+			PlayerPrefs.SetInt (key, value);
+		PlayerPrefs.SetInt ("Type", type);
+		Host.LoadScene ("GamePlay");
+		Host.Frames (2);
+	}
+
 	/// <summary>The first active object of that name; fails when there is none.</summary>
 	public static GameObject Find (string name)
 	{
