@@ -11,12 +11,6 @@ public class ChallengeTests
 		Host.Wait (0.2f);
 	}
 
-	/// <summary>The game music that StartButton set playing.</summary>
-	static AudioSource Music ()
-	{
-		return (AudioSource)typeof(HUDController).GetField ("BgAudioSource", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue (Play.Get<HUDController> ());
-	}
-
 	[Fact]
 	public void PlayingALevelToItsFinishCompletesItAndNextPlaysTheNext ()
 	{
@@ -78,7 +72,7 @@ public class ChallengeTests
 	}
 
 	[Fact]
-	public void ATouchAwayFromATurningPointTakesTheRunnerOffItsTrack ()
+	public void ATouchAwayFromATurningPointTakesTheRunnerOffItsTrackAndHomeGoesHome ()
 	{
 		StartLevel (0);
 		Host.Wait (1f);
@@ -86,6 +80,10 @@ public class ChallengeTests
 		Host.Wait (0.5f);
 		Assert.Equal (GameStatus.GameOver, GameData.Gamestatus);
 		Assert.Equal (GameOverStatus.GameFaild, GameData.GameoverStatus);
+		Host.Wait (1.5f);
+		Play.Tap ("HomeButton");
+		Host.Wait (0.2f);
+		Assert.Equal ("Home", Host.SceneName);
 	}
 
 	[Fact]
@@ -114,7 +112,7 @@ public class ChallengeTests
 		Assert.Equal (GameStatus.GameEnd, GameData.Gamestatus);
 		Assert.True (Play.Find ("ContactShower").renderer.enabled);
 		Assert.True (Play.Get<Animator> ().GetBool ("Crashed"));
-		Assert.False (Music ().isPlaying);
+		Assert.False (Play.Music ().isPlaying);
 		ParticleEffect crash = Play.Find ("CrashEffect").GetComponent<ParticleEffect> ();
 		Assert.True (crash.GetComponent<ParticleSystem> ().isPlaying);
 		Vector3 hit = Play.Get<TurnChecker> ().Hitpoint;

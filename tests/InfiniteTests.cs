@@ -38,8 +38,10 @@ public class InfiniteTests
 		StartRun (1);
 		Host.Wait (0.5f);
 		Assert.True (Score () > 0 && Score () % 13 == 0);
+		Assert.True (Play.Music ().isPlaying);
 		Host.Wait (1);
 		Assert.Equal (GameStatus.GameOver, GameData.Gamestatus);
+		Assert.False (Play.Music ().isPlaying);
 		int score = PlayerPrefs.GetInt ("score");
 		Assert.True (score > 0 && score % 13 == 0);
 		Assert.Equal (1000, PlayerPrefs.GetInt ("Highscore"));

@@ -48,6 +48,12 @@ static class Play
 		return Object.FindObjectOfType<T> ();
 	}
 
+	/// <summary>The game music that StartButton set playing.</summary>
+	public static AudioSource Music ()
+	{
+		return (AudioSource)typeof(HUDController).GetField ("BgAudioSource", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue (Get<HUDController> ());
+	}
+
 	public static void Tap (string name)
 	{
 		Assert.True (Host.Tap (name), name + " takes no tap");
