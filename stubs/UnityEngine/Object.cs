@@ -1,7 +1,6 @@
 // Stand-in for the Unity 4 engine (not Unity itself): objects, game objects, components and Unity's null.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {

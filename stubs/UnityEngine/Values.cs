@@ -233,10 +233,6 @@ namespace UnityEngine
 			this.a = a;
 		}
 
-		public Color (float r, float g, float b) : this (r, g, b, 1)
-		{
-		}
-
 		public static Color white { get { return new Color (1, 1, 1, 1); } }
 		public static Color green { get { return new Color (0, 1, 0, 1); } }
 	}
@@ -280,7 +276,6 @@ namespace UnityEngine
 	{
 		public TouchPhase phase;
 		public Vector2 position;
-		public int fingerId;
 	}
 
 	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
