@@ -38,7 +38,7 @@ public static partial class Scenes
 	{
 		GameObject o = Obj (name, parent, x, y);
 		Sprite (o, 0.5f, 0.5f);
-		Clip (o, 0.5f, null, false);
+		Clip (o, 0.5f, "DiableRenderer", false);
 		return Add<PlayAnim> (o);
 	}
 
@@ -222,7 +222,7 @@ public static partial class Scenes
 		inputCtrl.TouchSound = Sound ("Touch");
 		GameObject indicator = HudObj ("TouchIndicator", h, 0, 0);
 		Sprite (indicator, 0.5f, 0.5f);
-		Clip (indicator, 0.3f, null, false);
+		Clip (indicator, 0.3f, "DisableTOuchIndicator", false);
 		inputCtrl.TouchIndi = Add<TouchIndicator> (indicator);
 		inputCtrl.TouchIndi.HudCam = hudCamera;
 

@@ -155,7 +155,7 @@ public class InfiniteTests
 	}
 
 	[Fact]
-	public void SmallPartsMarkTheTouchPulseTheContactSetTheTrailAndDropTheStartMarker ()
+	public void SmallPartsMarkTheTouchAWhilePulseTheContactSetTheTrailAndDropTheStartMarker ()
 	{
 		Play.Start ("Loading");
 		SpriteRenderer bar = Play.Find ("LoadingBar").GetComponent<SpriteRenderer> ();
@@ -172,6 +172,8 @@ public class InfiniteTests
 		Vector3 landed = Play.Find ("HudCamera").camera.ScreenToWorldPoint (new Vector3 (500, 300, 0));
 		Assert.Equal (new Vector3 (landed.x, landed.y, 0), indicator.transform.position);
 		Assert.True (indicator.GetComponent<SpriteRenderer> ().enabled);
+		Host.Wait (0.3f);
+		Assert.False (indicator.GetComponent<SpriteRenderer> ().enabled);
 		Transform contact = Play.Find ("ContactShower").transform;
 		Vector3 scale = contact.localScale;
 		Host.Frame ();
