@@ -553,14 +553,12 @@ namespace UnityEngine
 						next = i;
 				if (next == null)
 					return;
-				if (next.repeat > 0)
+				if (next.repeat > 0 && next.owner)
 					next.due += next.repeat;
 				else
 					invocations.Remove (next);
 				if (next.owner)
 					Call (next.owner, next.method, null);
-				else
-					invocations.Remove (next);
 			}
 		}
 
