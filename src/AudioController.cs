@@ -86,11 +86,11 @@ public class AudioController : MonoBehaviour
 				AudioSource AS = gameObject.AddComponent<AudioSource> ();
 				AS.clip = ClipToPlay;
 				AS.volume = Volume;
+				AS.loop = LoopCount > 1;
 				AS.Play ();
 		
 				// Lifetime equals clip length times LoopCount, e.g. a 0.3 s clip with LoopCount 2
-				// lives 0.6 s. The source is not set to loop, so it plays once and then stays
-				// silent until removed.
+				// lives 0.6 s. The source loops until it is removed.
 				float DestroyTime = ClipToPlay.length * LoopCount;
 		
 				Destroy (AS, DestroyTime);
@@ -104,6 +104,7 @@ public class AudioController : MonoBehaviour
 		public void StopAudio (AudioSource Audio)
 		{
 				Audio.Stop ();
+				Destroy (Audio);
 		}
 	
 		/// <summary>
@@ -114,8 +115,8 @@ public class AudioController : MonoBehaviour
 		/// <param name="Volume">Volume.</param>
 		public AudioSource PlayCLipInfiniteLoop (AudioClip ClipToPlay, float Volume)
 		{
-				// This source is never destroyed here; the caller must keep the returned reference
-				// to stop it.
+				// This source is destroyed only by StopAudio; the caller must keep the returned
+				// reference to stop it.
 				AudioSource AS = gameObject.AddComponent<AudioSource> ();
 				AS.clip = ClipToPlay;
 				AS.volume = Volume;

@@ -35,7 +35,7 @@ public class ButtonScript : MonoBehaviour
 			ButtonRenderer.sprite = MouseUp;
 		}
 
-		float Distance = Vector2.Distance(DownPose, Input.mousePosition);
+		float Distance = Vector2.Distance(MouseDownPose, Input.mousePosition);
 
 		AudioController._AudioRefference.PlayClipFiniteLoop(ButtonUP, 1, 1f);
 		//If the fingeris drawn 20 pixels distance or lesser then it becomes mouse click

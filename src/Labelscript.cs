@@ -15,6 +15,10 @@ public class LabelScript : MonoBehaviour
 	public Color HighscoreShade;
 	public Vector2 Show()
 	{
+		foreach (GUIText Text in TextList)
+		{
+			Text.gameObject.SetActive(true);
+		}
 		this.gameObject.SetActive(true);
 		return this.guiText.pixelOffset;
 	}
@@ -25,6 +29,7 @@ public class LabelScript : MonoBehaviour
 		{
 			Text.gameObject.SetActive(false);
 		}
+		this.gameObject.SetActive(false);
 	}
 
 

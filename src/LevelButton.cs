@@ -28,9 +28,8 @@ public class LevelButton : MonoBehaviour
 	{
 		ButtonSprite.sprite = MouseUp;
 
-		// The distance uses the touch recorded on press. With a mouse only, DownPose stays at its
-		// default, so a click passes only near the screen corner.
-		float Distance = Vector2.Distance(DownPose, Input.mousePosition);
+		// The distance uses the mouse position recorded on press, which a touch also sets.
+		float Distance = Vector2.Distance(MouseDownPose, Input.mousePosition);
 
 		//If the fingeris drawn 20 pixels distance or lesser then it becomes mouse click
 		if(Distance < 20f)

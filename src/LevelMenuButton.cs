@@ -24,9 +24,9 @@ public class LevelMenuButton : MonoBehaviour {
 	void OnMouseUp()
 	{
 		MouseButton.sprite=MouseUp;
-		float Distance=Vector2.Distance(DownPose,(Vector2)Input.mousePosition);
+		float Distance=Vector2.Distance(MouseDownPose,(Vector2)Input.mousePosition);
 		AudioController._AudioRefference.PlayClipFiniteLoop(ButtonUP,1,1.0f);
-		// A release counts as a click only within 20 pixels of the touch-down point. The collider
+		// A release counts as a click only within 20 pixels of the press point. The collider
 		// is then switched off so one press cannot fire twice.
 		if(Distance<20.0f)
 		{

@@ -60,7 +60,7 @@ public class LineScript : MonoBehaviour {
 		GameObject NewCircleObject=Circles[0];
 		NewCircleObject.name="First";
 		Circles.RemoveAt(0);
-		NewLineObject.transform.position=LinePose;
+		NewCircleObject.transform.position=LinePose;
 		Circles.Add(NewCircleObject);
 
 		// Only LineGrow 1 makes the first segment lengthen over time.

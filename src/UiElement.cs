@@ -104,10 +104,10 @@ public class UIElement : MonoBehaviour
 
 		Vector2 rootPixel = (Vector2)UICamera.WorldToScreenPoint(newPosition);
 	
-		 // A manually assigned UIText alongside an own GUIText is discarded, so the own text is
-		 // left untouched.
-		 if (UIText && guiText){  // When there is text i assigned manually to the UiText so no need to assign wheel assigining a simple text.
-			 UIText = null; // If it is there then assign it as null 
+		 // A manually assigned UIText alongside an own GUIText gives way to the own text, which is
+		 // then laid out.
+		 if (UIText && guiText){  // When the element has its own text, that text is the one to lay out.
+			 UIText = guiText; // The own text replaces the assigned one
 		 }else if (!UIText){ // if there is no text .
 			 if (guiText){  // if cache text is present then assign it as uiText
 				 UIText = guiText;

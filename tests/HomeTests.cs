@@ -119,6 +119,16 @@ public class HomeTests
 		Assert.Equal (new[] { 1072f, 576f }, new[] { sound.pixelOffset.x, sound.pixelOffset.y });
 		Assert.Equal (60, sound.fontSize);
 		Assert.Equal (60, Play.Find ("Title").guiText.fontSize);
+		// An element with a text of its own lays that text out, even with another assigned.
+		GameObject label = new GameObject ("Label");
+		label.SetActive (false);
+		UIElement element = label.AddComponent<UIElement> ();
+		element.UICamera = Play.Get<Camera> ();
+		element.UIText = Play.Find ("Title").guiText;
+		label.AddComponent<GUIText> ();
+		label.SetActive (true);
+		Assert.Equal (new[] { 568f, 320f }, new[] { label.guiText.pixelOffset.x, label.guiText.pixelOffset.y });
+		Assert.Equal (60, label.guiText.fontSize);
 		Vector3 screen = new Vector3 (10f * 1136 / 640, 10, 0);
 		Assert.Equal (screen, Play.Find ("Background").renderer.bounds.size);
 		Press ("PopupButton");

@@ -41,14 +41,16 @@ public class InfiniteTests
 		Assert.True (Play.Music ().isPlaying);
 		Host.Wait (1);
 		Assert.Equal (GameStatus.GameOver, GameData.Gamestatus);
-		Assert.False (Play.Music ().isPlaying);
+		// Stopped, and taken off the object.
+		Assert.True (Play.Music () == null);
 		int score = PlayerPrefs.GetInt ("score");
 		Assert.True (score > 0 && score % 13 == 0);
 		Assert.Equal (1000, PlayerPrefs.GetInt ("Highscore"));
 		Host.Wait (1.5f);
 		Assert.Equal (score.ToString (), Play.Find ("YourScore").guiText.text);
 		Assert.Equal ("1000", Play.Find ("BestScore").guiText.text);
-		Play.Tap ("RestartButton");
+		// A mouse click, with no touch, works as a tap.
+		Assert.True (Host.Tap ("RestartButton", false));
 		Host.Wait (0.2f);
 		Assert.Equal ("GamePlay", Host.SceneName);
 		Assert.NotNull (Host.Find ("InfiniteStartLayout"));

@@ -36,12 +36,17 @@ public class TrackRulesTests
 	public void FixedSegmentsFollowOnAndTurnsAddUp ()
 	{
 		LineScript track = Track ();
+		track.LinePose = new Vector3 (1, 0, 0);
 		track.InitialLineSetUp (0, 0, 0, 4, null);
-		Points (track.CreateLine (90, 2, 0), 0, 0, 0, 0, 0, 2);
+		// The first line and circle stand at the start.
+		foreach (GameObject o in Host.Objects)
+			if (o.name == "First")
+				Near (1, 0, o.transform.position);
+		Points (track.CreateLine (90, 2, 0), 1, 0, 1, 0, 1, 2);
 		// -90 after +90: heading 0 again. The first point is where the previous segment began
 		// (the level's turning point), the second where it ended.
-		Points (track.CreateLine (-90, 3, 0), 0, 0, 0, 2, 3, 2);
-		Points (track.CreateLine (90, 1, 0), 0, 2, 3, 2, 3, 3);
+		Points (track.CreateLine (-90, 3, 0), 1, 0, 1, 2, 4, 2);
+		Points (track.CreateLine (90, 1, 0), 1, 2, 4, 2, 4, 3);
 	}
 
 	[Fact]

@@ -203,9 +203,10 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Taps the first active object of that name with an enabled Collider2D: a touch begins at its
-		/// screen point with OnMouseDown in one frame and ends with OnMouseUp in the next.
+		/// screen point with OnMouseDown in one frame and ends with OnMouseUp in the next. Without a
+		/// touch it is a mouse click.
 		/// </summary>
-		public static bool Tap (string name)
+		public static bool Tap (string name, bool touch = true)
 		{
 			GameObject target = null;
 			foreach (GameObject o in Objects)
@@ -216,8 +217,8 @@ namespace UnityEngine
 			if (target == null)
 				return false;
 			Vector3 p = ScreenPoint (target);
-			Frame (new[] { NewTouch (TouchPhase.Began, p) }, KeyCode.None, target, null, p);
-			Frame (new[] { NewTouch (TouchPhase.Ended, p) }, KeyCode.None, null, target, p);
+			Frame (touch ? new[] { NewTouch (TouchPhase.Began, p) } : new Touch[0], KeyCode.None, target, null, p);
+			Frame (touch ? new[] { NewTouch (TouchPhase.Ended, p) } : new Touch[0], KeyCode.None, null, target, p);
 			return true;
 		}
 
